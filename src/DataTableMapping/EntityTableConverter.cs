@@ -4,7 +4,6 @@ using System.Data;
 
 using ZENSANIA.Data.ORM;
 using ZENSANIA.Data;
-using ZENSANIA.ComponentModel;
 
 
 namespace DataTableMapping
@@ -179,10 +178,11 @@ namespace DataTableMapping
             {
                 var type = default(System.Type);
                 // When a column is backed by a property, the property's CLR type wins over the
-                // DbType mapping. For example, an int? property gives a nullable-typed column.
+                // DbType mapping. A DataTable takes no Nullable<> column, so an int? property gives
+                // an int column, and its nulls go in as DBNull.
                 if (column.Property != null)
                 {
-                    type = column.Property.PropertyType;
+                    type = Nullable.GetUnderlyingType(column.Property.PropertyType) ?? column.Property.PropertyType;
                 }
                 else
                 {
@@ -263,11 +263,11 @@ namespace DataTableMapping
             for (ushort index = 0; index < columns.Count; index++)
             {
                 var column = columns[index];
-                // Property-backed columns always take the property value read by reflection, even
-                // when it is null. The zero or blank fill below applies only to columns without a
+                // Property-backed columns always take the property value read by reflection, a null
+                // as DBNull. The zero or blank fill below applies only to columns without a
                 // property.
                 if (column.Property != null)
-                    dataRow[index] = column.Property.GetValue(entity, null);
+                    dataRow[index] = column.Property.GetValue(entity, null) ?? System.DBNull.Value;
                 else if (entity[column] != null)
                     dataRow[index] = entity[column];
                 else

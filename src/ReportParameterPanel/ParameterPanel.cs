@@ -58,6 +58,13 @@ namespace ReportParameterPanel {
             parameterControls = new Dictionary<ReportMetadata.Parameter, Control>();
             parameterValues = new Dictionary<ReportMetadata.Parameter, string>();
 		}
+
+        /// <summary>
+        /// 准备面板：双缓冲绘制
+        /// </summary>
+        private static void PrepareControl(ParameterPanel panel) {
+            panel.DoubleBuffered = true;
+        }
 		#endregion
 
 		#region 构造控件

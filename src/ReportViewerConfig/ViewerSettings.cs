@@ -1,10 +1,9 @@
 namespace ReportViewerConfig {
-	using RdlEngine;
 	using System.Windows.Forms;
 	using System.Drawing.Drawing2D;
 
 	/// <summary>
-	/// ZoomLevels holds 8 factors ordered from largest to smallest, while Labels holds 12 entries.
+	/// ZoomLevels holds 8 factors ordered from smallest to largest, while Labels holds 12 entries.
 	/// Code that pairs the two by index must account for the difference in length.
 	/// </summary>
 	class ViewerSettings {
@@ -12,7 +11,7 @@ namespace ReportViewerConfig {
 		/// <summary>
 		/// 缩放值，用于滚轮与最大最小比例的计算
 		/// </summary>
-		public static readonly float[] ZoomLevels = new float[] { 8, 4, 2, 1.5F, 1, .75F, .5F, .25F, };
+		public static readonly float[] ZoomLevels = new float[] { .25F, .5F, .75F, 1, 1.5F, 2, 4, 8, };
 
 		/// <summary>
 		/// 缩放值的文本表示，用于工具带的组合框

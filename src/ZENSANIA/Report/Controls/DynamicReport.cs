@@ -189,6 +189,12 @@ namespace ZENSANIA.Report.Controls
 		#endregion
 
 		#region(c tor / Dispose)
+		public DynamicReport()
+		{
+			InitializeComponent();
+			this.rdl.ExtractData += new System.EventHandler(this.OnQueryClick);
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )

@@ -20,6 +20,13 @@ namespace ZENSANIA.Report.Controls
         private System.ComponentModel.IContainer components;
         private ReportViewer reportViewer;
 
+        public PrintViewDialog()
+        {
+            InitializeComponent();
+            this.reportViewer.PrintCompleted += new EventHandler(this.OnPrintCompleted);
+            this.reportViewer.Closed += new EventHandler(this.Cancel_Click);
+        }
+
 		/// <summary>
 		/// Raises the PrintCompleted event.
 		/// </summary>

@@ -1,5 +1,4 @@
 using System;
-using RdlEngine;
 using System.Windows.Forms;
 using System.ComponentModel;
 

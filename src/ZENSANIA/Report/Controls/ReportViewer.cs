@@ -72,6 +72,15 @@ namespace ZENSANIA.Report.Controls
 
 		#endregion
 
+		/// <summary>
+		/// 构造一个报表显示控件
+		/// </summary>
+		public ReportViewer()
+		{
+			InitializeComponent();
+			this.cBoxZoom.Items.AddRange(ReportViewerConfig.ViewerSettings.Labels);
+		}
+
 		#region ==定义事件==
 
 		/// <summary>

@@ -1,0 +1,7 @@
+namespace ZENSANIA.Data.ORM
+{
+    public interface IBaseDataEntity
+    {
+        object this[Column column] { get; }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ReportParameterPanel;
+using Xunit;
+using ZENSANIA.Data;
+using ZENSANIA.Data.Access;
+using ZENSANIA.Metadatas;
+using ZENSANIA.Objects;
+using ZENSANIA.Report.Controls;
+
+namespace ReportControls.Tests
+{
+    public class DynamicReportTests
+    {
+        private static RecordingAccessor HostAccessor()
+        {
+            var rows = new Matrix("Id", "Name");
+            rows.Rows.Add(new object[] { 1L, "Ann" });
+            rows.Rows.Add(new object[] { 2L, "Bob" });
+            var accessor = new RecordingAccessor(rows);
+            ContainerBuilder.GetDefaultContainer().SetComponentInstance<IDataAccessor>(accessor);
+            return accessor;
+        }
+
+        private static DynamicReport Open(ReportMetadata metadata)
+        {
+            metadata.Name = "Sales";
+            metadata.Define = Ui.Layout("DataSetMatrix");
+            return new DynamicReport { ReportID = Metadatas.Write(metadata) };
+        }
+
+        private static T Part<T>(Control report, string name) where T : Control
+        {
+            return (T)report.Controls.Find(name, true).Single();
+        }
+
+        [Fact]
+        public void QueryButton_SendsTheQueryWithTheValues_AndShowsTheRows()
+        {
+            var accessor = HostAccessor();
+            var report = Open(new ReportMetadata
+            {
+                QueryText = "select * from sale where day = '@Day' and name = '@Name'",
+                Parameters = { Metadatas.Parameter("Day", "Date", "2024-03-05"), Metadatas.Parameter("Name", "Text") }
+            });
+            using (Ui.Show(report))
+            {
+                var panel = Part<Panel>(report, "pnlCondition").Controls.OfType<ParameterPanel>().Single();
+                Assert.Equal(new[] { "Day", "Name" }, panel.Controls.OfType<Label>().Select(l => l.Text));
+                panel.Controls.OfType<TextBox>().Last().Text = "Bob";
+
+                Part<Button>(report, "btnQuery").PerformClick();
+                var viewer = Part<ReportViewer>(report, "rdl");
+                Ui.PumpUntil(() => viewer.DataObject != null);
+
+                Assert.Equal(new[] { "select * from sale where day = '2024-03-05' and name = 'Bob'" }, accessor.Queries);
+                Assert.Equal(new[] { "Id\tName", "1\tAnn", "2\tBob" }, Ui.Lines(viewer));
+            }
+        }
+
+        [Fact]
+        public void PopCondition_HidesTheConditionPane_AndTheViewersLoadButtonQueries()
+        {
+            var accessor = HostAccessor();
+            var report = Open(new ReportMetadata { QueryText = "select * from sale", PopCondition = true });
+            var viewer = Part<ReportViewer>(report, "rdl");
+            Assert.Equal(0, Part<Panel>(report, "pnlCtrl").Width);
+            using (Ui.Show(report))
+            {
+                Assert.True(viewer.ShowLoad);
+
+                Ui.Click(viewer, "btnLoad");
+                Ui.PumpUntil(() => viewer.DataObject != null);
+
+                Assert.Equal(new[] { "select * from sale" }, accessor.Queries);
+            }
+        }
+    }
+}
