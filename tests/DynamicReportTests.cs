@@ -3,26 +3,13 @@ using System.Linq;
 using System.Windows.Forms;
 using ReportParameterPanel;
 using Xunit;
-using ZENSANIA.Data;
-using ZENSANIA.Data.Access;
 using ZENSANIA.Metadatas;
-using ZENSANIA.Objects;
 using ZENSANIA.Report.Controls;
 
 namespace ReportControls.Tests
 {
     public class DynamicReportTests
     {
-        private static RecordingAccessor HostAccessor()
-        {
-            var rows = new Matrix("Id", "Name");
-            rows.Rows.Add(new object[] { 1L, "Ann" });
-            rows.Rows.Add(new object[] { 2L, "Bob" });
-            var accessor = new RecordingAccessor(rows);
-            ContainerBuilder.GetDefaultContainer().SetComponentInstance<IDataAccessor>(accessor);
-            return accessor;
-        }
-
         private static DynamicReport Open(ReportMetadata metadata)
         {
             metadata.Name = "Sales";
@@ -38,7 +25,7 @@ namespace ReportControls.Tests
         [Fact]
         public void QueryButton_SendsTheQueryWithTheValues_AndShowsTheRows()
         {
-            var accessor = HostAccessor();
+            var accessor = RecordingAccessor.Install(new object[] { 1L, "Ann" }, new object[] { 2L, "Bob" });
             var report = Open(new ReportMetadata
             {
                 QueryText = "select * from sale where day = '@Day' and name = '@Name'",
@@ -55,14 +42,14 @@ namespace ReportControls.Tests
                 Ui.PumpUntil(() => viewer.DataObject != null);
 
                 Assert.Equal(new[] { "select * from sale where day = '2024-03-05' and name = 'Bob'" }, accessor.Queries);
-                Assert.Equal(new[] { "Id\tName", "1\tAnn", "2\tBob" }, Ui.Lines(viewer));
+                Assert.Equal(new[] { "id\tname", "1\tAnn", "2\tBob" }, Ui.Lines(viewer));
             }
         }
 
         [Fact]
         public void PopCondition_HidesTheConditionPane_AndTheViewersLoadButtonQueries()
         {
-            var accessor = HostAccessor();
+            var accessor = RecordingAccessor.Install();
             var report = Open(new ReportMetadata { QueryText = "select * from sale", PopCondition = true });
             var viewer = Part<ReportViewer>(report, "rdl");
             Assert.Equal(0, Part<Panel>(report, "pnlCtrl").Width);

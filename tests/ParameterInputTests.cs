@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ReportParameterPanel;
 using ReportParameters;
 using Xunit;
-using ZENSANIA.Data;
-using ZENSANIA.Data.Access;
 using ZENSANIA.Metadatas;
-using ZENSANIA.Objects;
 
 namespace ReportControls.Tests
 {
@@ -17,10 +15,7 @@ namespace ReportControls.Tests
         /// <summary>A lookup source: a metadata file whose query the host's accessor answers.</summary>
         private static Guid RegionLookup()
         {
-            var regions = new Matrix("id", "name");
-            regions.Rows.Add(new object[] { 10L, "North" });
-            regions.Rows.Add(new object[] { 20L, "South" });
-            ContainerBuilder.GetDefaultContainer().SetComponentInstance<IDataAccessor>(new RecordingAccessor(regions));
+            RecordingAccessor.Install(new object[] { 10L, "North" }, new object[] { 20L, "South" });
             return Metadatas.Write(new ReportMetadata { Name = "Regions", QueryText = "select id, name from region" });
         }
 
@@ -53,6 +48,8 @@ namespace ReportControls.Tests
             boxes[0].Text = "Bob";
             boxes[1].Text = "South";
             boxes[2].Text = "Nowhere";
+            Assert.Equal(AutoCompleteMode.Suggest, boxes[1].AutoCompleteMode);
+            Assert.Equal(new[] { "North", "South" }, boxes[1].AutoCompleteCustomSource.Cast<string>());
 
             ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
 
@@ -75,6 +72,7 @@ namespace ReportControls.Tests
             var boxes = panel.Controls.OfType<TextBox>().ToArray();
             Assert.Equal(2, boxes.Length);
             Assert.Equal(new[] { "Name", "Region" }, panel.Controls.OfType<Label>().Select(l => l.Text));
+            Assert.Equal(AutoCompleteMode.None, boxes[1].AutoCompleteMode);
 
             boxes[0].Text = "Bob";
             boxes[1].Text = "North";
@@ -84,6 +82,28 @@ namespace ReportControls.Tests
             boxes[1].Text = "Nowhere";
             panel.CollectParameterValues();
             Assert.Equal("0", ByName(panel.GetParameterValues())["Region"]);
+        }
+
+        [Fact]
+        public void Inputs_ShowTheEnterColoursWhileFocused_AndEnterMovesOn()
+        {
+            var dialog = new ParameterDialog();
+            dialog.Metadata = new ReportMetadata { Parameters = { Metadatas.Parameter("Name", "Text"), Metadatas.Parameter("City", "Text") } };
+            dialog.Show();
+            var boxes = dialog.Controls.Find("panelParameters", false)[0].Controls.OfType<TextBox>().ToArray();
+            var ownBackColor = boxes[0].BackColor;
+
+            boxes[0].Focus();
+            Application.DoEvents();
+            Assert.Equal(System.Drawing.Color.FromArgb(192, 255, 192), boxes[0].BackColor);
+            Assert.Equal(System.Drawing.Color.Red, boxes[0].ForeColor);
+
+            // The key as the text box receives it.
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(boxes[0], new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+            Assert.True(boxes[1].Focused);
+            Assert.Equal(ownBackColor, boxes[0].BackColor);
+            dialog.Close();
         }
     }
 }

@@ -11,6 +11,7 @@ using Xunit;
 using ZENSANIA.Data;
 using ZENSANIA.Data.Access;
 using ZENSANIA.Metadatas;
+using ZENSANIA.Objects;
 using ZENSANIA.Report.Controls;
 
 // WinForms and the static default container and metadata folder: one test at a time.
@@ -78,11 +79,15 @@ namespace ReportControls.Tests
     /// <summary>The host's data accessor: records each query and answers with fixed rows.</summary>
     internal class RecordingAccessor : IDataAccessor
     {
-        private readonly Matrix answer;
+        private readonly Matrix answer = new Matrix("id", "name");
 
-        public RecordingAccessor(Matrix answer)
+        /// <summary>Puts an accessor answering with these rows into the default container, as the host does.</summary>
+        public static RecordingAccessor Install(params object[][] rows)
         {
-            this.answer = answer;
+            var accessor = new RecordingAccessor();
+            accessor.answer.Rows.AddRange(rows);
+            ContainerBuilder.GetDefaultContainer().SetComponentInstance<IDataAccessor>(accessor);
+            return accessor;
         }
 
         public List<string> Queries { get; } = new List<string>();

@@ -6,7 +6,6 @@ namespace ZENSANIA.Metadatas
     /// <summary>
     /// 报表元数据：布局、查询语句与参数
     /// </summary>
-    [Serializable]
     public class ReportMetadata
     {
         public string Name { get; set; }
@@ -31,7 +30,6 @@ namespace ZENSANIA.Metadatas
         /// <summary>
         /// 报表参数
         /// </summary>
-        [Serializable]
         public class Parameter
         {
             public string Name { get; set; }
