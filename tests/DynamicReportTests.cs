@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ReportParameterPanel;
@@ -28,20 +29,22 @@ namespace ReportControls.Tests
             var accessor = RecordingAccessor.Install(new object[] { 1L, "Ann" }, new object[] { 2L, "Bob" });
             var report = Open(new ReportMetadata
             {
-                QueryText = "select * from sale where day = '@Day' and name = '@Name'",
+                QueryText = "select * from sale where day = @Day and name = @Name",
                 Parameters = { Metadatas.Parameter("Day", "Date", "2024-03-05"), Metadatas.Parameter("Name", "Text") }
             });
             using (Ui.Show(report))
             {
                 var panel = Part<Panel>(report, "pnlCondition").Controls.OfType<ParameterPanel>().Single();
                 Assert.Equal(new[] { "Day", "Name" }, panel.Controls.OfType<Label>().Select(l => l.Text));
-                panel.Controls.OfType<TextBox>().Last().Text = "Bob";
+                panel.Controls.OfType<TextBox>().Last().Text = "O'Neil";
 
                 Part<Button>(report, "btnQuery").PerformClick();
                 var viewer = Part<ReportViewer>(report, "rdl");
                 Ui.PumpUntil(() => viewer.DataObject != null);
 
-                Assert.Equal(new[] { "select * from sale where day = '2024-03-05' and name = 'Bob'" }, accessor.Queries);
+                // The values go as parameters; the query text stays as written.
+                Assert.Equal(new[] { "select * from sale where day = @Day and name = @Name" }, accessor.Queries);
+                Assert.Equal(new Dictionary<string, object> { { "@Day", "2024-03-05" }, { "@Name", "O'Neil" } }, accessor.Parameters);
                 Assert.Equal(new[] { "id\tname", "1\tAnn", "2\tBob" }, Ui.Lines(viewer));
             }
         }

@@ -29,7 +29,7 @@ namespace ReportControls.Tests
         {
             Guid lookup = RegionLookup();
             var dialog = new ParameterDialog();
-            dialog.Metadata = new ReportMetadata
+            var metadata = new ReportMetadata
             {
                 Parameters =
                 {
@@ -40,8 +40,12 @@ namespace ReportControls.Tests
                     Metadatas.Parameter("Other", "Text", "99", lookup),
                 }
             };
+            // Set twice: the rows are built anew, not stacked.
+            dialog.Metadata = metadata;
+            dialog.Metadata = metadata;
             dialog.Show();
             var pickers = dialog.Controls.Find("panelParameters", false)[0].Controls.OfType<DateTimePicker>().ToArray();
+            Assert.Equal(2, pickers.Length);
             pickers[0].Value = new DateTime(2024, 3, 5, 10, 0, 0);
             pickers[1].Value = new DateTime(2024, 3, 6, 13, 45, 30);
             var boxes = dialog.Controls.Find("panelParameters", false)[0].Controls.OfType<TextBox>().ToArray();

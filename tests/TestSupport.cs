@@ -92,9 +92,13 @@ namespace ReportControls.Tests
 
         public List<string> Queries { get; } = new List<string>();
 
-        public Matrix QueryMatrix(string sql)
+        /// <summary>The parameters of the last query.</summary>
+        public IDictionary<string, object> Parameters { get; private set; }
+
+        public Matrix QueryMatrix(string sql, IDictionary<string, object> parameters = null)
         {
             lock (Queries) Queries.Add(sql);
+            Parameters = parameters;
             return answer;
         }
     }

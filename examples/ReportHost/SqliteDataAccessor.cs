@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Mono.Data.Sqlite;
 using ZENSANIA.Data;
@@ -7,7 +8,7 @@ using ZENSANIA.Data.Access;
 namespace ReportHost
 {
     /// <summary>
-    /// Runs a report's query text, as it is, on an SQLite database file and returns its rows.
+    /// Runs a report's query text, with its parameters bound, on an SQLite database file and returns its rows.
     /// </summary>
     internal class SqliteDataAccessor : IDataAccessor
     {
@@ -18,22 +19,27 @@ namespace ReportHost
             this.path = path;
         }
 
-        public Matrix QueryMatrix(string sql)
+        public Matrix QueryMatrix(string sql, IDictionary<string, object> parameters = null)
         {
             using (var connection = new SqliteConnection("Data Source=" + path))
             {
                 connection.Open();
                 using (var command = new SqliteCommand(sql, connection))
-                using (var reader = command.ExecuteReader())
                 {
-                    var matrix = new Matrix(Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray());
-                    while (reader.Read())
+                    if (parameters != null)
+                        foreach (var parameter in parameters)
+                            command.Parameters.AddWithValue(parameter.Key, parameter.Value);
+                    using (var reader = command.ExecuteReader())
                     {
-                        var values = new object[reader.FieldCount];
-                        reader.GetValues(values);
-                        matrix.Rows.Add(values.Select(value => value is DBNull ? null : value).ToArray());
+                        var matrix = new Matrix(Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray());
+                        while (reader.Read())
+                        {
+                            var values = new object[reader.FieldCount];
+                            reader.GetValues(values);
+                            matrix.Rows.Add(values.Select(value => value is DBNull ? null : value).ToArray());
+                        }
+                        return matrix;
                     }
-                    return matrix;
                 }
             }
         }

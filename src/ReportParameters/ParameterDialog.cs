@@ -146,6 +146,10 @@ namespace ReportParameters
 
         private void BuildParameterControls()
         {
+            // Clearing first lets Metadata be set again without stacking old rows or keys.
+            panelParameters.Controls.Clear();
+            parameterControls.Clear();
+
             const int W = 131, X = 20, Y = 37, T = 19;
             var x = 4;
 
@@ -179,8 +183,7 @@ namespace ReportParameters
                             dtp.TabIndex = i * 2 + 2;
                             panelParameters.Controls.Add(dtp);
                             // Parameters act as dictionary keys, so a parameter that appears twice
-                            // in the list throws here. Setting Metadata a second time would also
-                            // throw, because this dictionary is never cleared.
+                            // in the list throws here.
                             parameterControls.Add(p, dtp);
                             if (p.Default.Length > 0)
                             {

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace ZENSANIA.Data.Access
 {
     /// <summary>
@@ -5,6 +7,9 @@ namespace ZENSANIA.Data.Access
     /// </summary>
     public interface IDataAccessor
     {
-        Matrix QueryMatrix(string sql);
+        /// <summary>
+        /// 执行查询；参数（名称如 @Name）作为查询参数绑定，不拼入语句
+        /// </summary>
+        Matrix QueryMatrix(string sql, IDictionary<string, object> parameters = null);
     }
 }

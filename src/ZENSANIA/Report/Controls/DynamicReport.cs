@@ -350,6 +350,7 @@ namespace ZENSANIA.Report.Controls
 			ParameterDialog pop = null;
 			DialogResult result = DialogResult.None;
 			string queryText = (string)metadata.QueryText;
+			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			if(metadata.Parameters.Count > 0)
 			{
 				if(metadata.PopCondition)
@@ -366,10 +367,7 @@ namespace ZENSANIA.Report.Controls
 					}
 					foreach(KeyValuePair<ReportMetadata.Parameter, string> item in pop.GetParameterValues())
 					{
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
+						parameters[string.Format("@{0}",item.Key.Name)] = item.Value;
 					}
 					#endregion
 				}
@@ -377,10 +375,7 @@ namespace ZENSANIA.Report.Controls
 				{
 					foreach(KeyValuePair<ReportMetadata.Parameter, string> item in parameterPanel.GetParameterValues())
 					{
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
-						queryText = queryText.Replace(string.Format("@{0}",item.Key.Name),item.Value);
+						parameters[string.Format("@{0}",item.Key.Name)] = item.Value;
 					}
 				}
 			}
@@ -392,7 +387,7 @@ namespace ZENSANIA.Report.Controls
 					try
 					{
 						Matrix data;
-						data = da.QueryMatrix(queryText);
+						data = da.QueryMatrix(queryText, parameters);
 						this.Invoke((Action)delegate
 						{
 							GenerateRdlText();
