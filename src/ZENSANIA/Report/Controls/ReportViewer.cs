@@ -123,31 +123,31 @@ namespace ZENSANIA.Report.Controls
 		{
 			add
 			{
-				EventHandler eventHandler = _PrintCompleted;
-				EventHandler eventHandler2;
+				EventHandler current = _PrintCompleted;
+				EventHandler previous;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)Delegate.Combine(eventHandler2, value);
+					previous = current;
+					EventHandler combined = (EventHandler)Delegate.Combine(previous, value);
 					// Lock-free add: keep retrying until no other thread has replaced the delegate
 					// between the read and the swap.
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref _PrintCompleted, value2, eventHandler2);
+					current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref _PrintCompleted, combined, previous);
 				}
-				while (eventHandler != eventHandler2);
+				while (current != previous);
 			}
 
 			remove
 			{
-				EventHandler eventHandler = _PrintCompleted;
-				EventHandler eventHandler2;
+				EventHandler current = _PrintCompleted;
+				EventHandler previous;
 				do
 				{
-					eventHandler2 = eventHandler;
-					EventHandler value2 = (EventHandler)Delegate.Remove(eventHandler2, value);
+					previous = current;
+					EventHandler remaining = (EventHandler)Delegate.Remove(previous, value);
 					// Same retry loop as add, so that concurrent removals are not lost.
-					eventHandler = System.Threading.Interlocked.CompareExchange<EventHandler>(ref _PrintCompleted, value2, eventHandler2);
+					current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref _PrintCompleted, remaining, previous);
 				}
-				while (eventHandler != eventHandler2);
+				while (current != previous);
 			}
 		}
 
@@ -281,9 +281,8 @@ namespace ZENSANIA.Report.Controls
 			}
 			set
 			{
-				DockStyle dockStyle = value;
 				// None and Fill are ignored, so the toolbar always stays docked to an edge.
-				if ((dockStyle != DockStyle.None) && (dockStyle != DockStyle.Fill))
+				if ((value != DockStyle.None) && (value != DockStyle.Fill))
 				{
 					this.toolStripReportViewer.Dock = value;
 				}
@@ -410,7 +409,7 @@ namespace ZENSANIA.Report.Controls
                     return;
                 }
 
-                List<ZENSANIA.Data.ORM.BaseDataEntity> lstTable = new List<ZENSANIA.Data.ORM.BaseDataEntity>();
+                List<ZENSANIA.Data.ORM.BaseDataEntity> entities = new List<ZENSANIA.Data.ORM.BaseDataEntity>();
 
                 enumerator.Reset();
 
@@ -420,11 +419,11 @@ namespace ZENSANIA.Report.Controls
                     // notice.
                     if (enumerator.Current is ZENSANIA.Data.ORM.BaseDataEntity)
                     {
-                        lstTable.Add(enumerator.Current as ZENSANIA.Data.ORM.BaseDataEntity);
+                        entities.Add(enumerator.Current as ZENSANIA.Data.ORM.BaseDataEntity);
                     }
                 }
 
-                dataTable = EntityTableConverter.ConvertEntityList(lstTable);
+                dataTable = EntityTableConverter.ConvertEntityList(entities);
 
                 fyiReporting.RDL.Report report = reportViewer.Report;
 
@@ -537,7 +536,7 @@ namespace ZENSANIA.Report.Controls
 
 		#region ==调整显示比例==
 
-		private void HalfSizeClick(object sender, EventArgs e)
+		private void ZoomOut_BtnClick(object sender, EventArgs e)
 		{
 			int index = -1;
 
@@ -559,7 +558,7 @@ namespace ZENSANIA.Report.Controls
 			}
 		}
 
-		private void DoubleSizeClick(object sender, EventArgs e)
+		private void ZoomIn_BtnClick(object sender, EventArgs e)
 		{
 			int index = -1;
 
@@ -776,7 +775,7 @@ namespace ZENSANIA.Report.Controls
 			ExportFile(MemoryPatcher.DecryptString(1162));
 		}
 
-		private void SaveAsExecl_BtnClick(object sender, EventArgs e)
+		private void SaveAsExcel_BtnClick(object sender, EventArgs e)
 		{
 			ExportFile("excel");
 		}
@@ -827,7 +826,7 @@ namespace ZENSANIA.Report.Controls
 
         #region ==打印或导出==
 
-        internal void PrintWithOptions(bool bo)
+        internal void PrintWithOptions(bool showPrintDialog)
         {
             if (!this.IsReportLoaded)
             {
@@ -930,20 +929,20 @@ namespace ZENSANIA.Report.Controls
 
             #endregion
 
-            int nNewOrOldTemplate = 0;
+            int orientation = 0;
 
             try
             {
                 // The same property drives orientation. A missing or non-int value leaves 0, which
                 // means portrait.
-                nNewOrOldTemplate = (int)ReflectionHelper.GetPropertyValue(reportObject, MemoryPatcher.DecryptString(952));
+                orientation = (int)ReflectionHelper.GetPropertyValue(reportObject, MemoryPatcher.DecryptString(952));
             }
             catch { }
 
             // Any value greater than zero selects landscape. Zero, negative or unreadable values
             // keep portrait. Both settings objects are set so the dialog and the print job agree.
-            printDocument.PrinterSettings.DefaultPageSettings.Landscape = (nNewOrOldTemplate > 0);
-            printDocument.DefaultPageSettings.Landscape = (nNewOrOldTemplate > 0);
+            printDocument.PrinterSettings.DefaultPageSettings.Landscape = (orientation > 0);
+            printDocument.DefaultPageSettings.Landscape = (orientation > 0);
 
             if (this.Report != null)
             {
@@ -977,11 +976,9 @@ namespace ZENSANIA.Report.Controls
             // StandardPrintController prints without the default progress window.
             printDocument.PrintController = new StandardPrintController();
 
-            if (bo)
+            if (showPrintDialog)
             {
-                PrintDialog printDialog;
-
-                printDialog = new PrintDialog();
+                PrintDialog printDialog = new PrintDialog();
 
                 printDialog.Document = printDocument;
 
@@ -1186,7 +1183,7 @@ namespace ZENSANIA.Report.Controls
 			this.btnZoomOut.Name = MemoryPatcher.DecryptString(1776);
 			this.btnZoomOut.Size = new System.Drawing.Size(23, 22);
 			this.btnZoomOut.Text = MemoryPatcher.DecryptString(1796);
-			this.btnZoomOut.Click += new System.EventHandler(this.HalfSizeClick);
+			this.btnZoomOut.Click += new System.EventHandler(this.ZoomOut_BtnClick);
 
 			this.btnZoomIn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.btnZoomIn.Image = ((System.Drawing.Image)(resources.GetObject(MemoryPatcher.DecryptString(1804))));
@@ -1194,7 +1191,7 @@ namespace ZENSANIA.Report.Controls
 			this.btnZoomIn.Name = MemoryPatcher.DecryptString(1836);
 			this.btnZoomIn.Size = new System.Drawing.Size(23, 22);
 			this.btnZoomIn.Text = MemoryPatcher.DecryptString(1856);
-			this.btnZoomIn.Click += new System.EventHandler(this.DoubleSizeClick);
+			this.btnZoomIn.Click += new System.EventHandler(this.ZoomIn_BtnClick);
 
 			this.toolStripSeparator6.Name = MemoryPatcher.DecryptString(1864);
 			this.toolStripSeparator6.Size = new System.Drawing.Size(6, 25);
@@ -1229,7 +1226,7 @@ namespace ZENSANIA.Report.Controls
 			this.btnOutExcel.Size = new System.Drawing.Size(23, 22);
 			this.btnOutExcel.Text = MemoryPatcher.DecryptString(2098);
 			this.btnOutExcel.ToolTipText = MemoryPatcher.DecryptString(2134);
-			this.btnOutExcel.Click += new System.EventHandler(this.SaveAsExecl_BtnClick);
+			this.btnOutExcel.Click += new System.EventHandler(this.SaveAsExcel_BtnClick);
 
 			this.btnOutWord.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
 			this.btnOutWord.Image = global::ZENSANIA.Report.Controls.Properties.Resources.Word20071;
