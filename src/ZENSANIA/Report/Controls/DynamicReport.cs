@@ -28,7 +28,7 @@ namespace ZENSANIA.Report.Controls
 		private Panel pnlCondition;
 		private Button btnQuery;
 		private Panel pnlContent;
-		private Button btnButton;
+		private Button btnCondition;
 		private Panel pnlPopTitle;
 		private Button btnPopHide;
 		private PaneCaption paneCaption;
@@ -47,7 +47,7 @@ namespace ZENSANIA.Report.Controls
 			this.pnlContent = new System.Windows.Forms.Panel();
 			this.btnQuery = new System.Windows.Forms.Button();
 			this.pnlCondition = new System.Windows.Forms.Panel();
-			this.btnButton = new System.Windows.Forms.Button();
+			this.btnCondition = new System.Windows.Forms.Button();
 			this.pnlPopTitle = new System.Windows.Forms.Panel();
 			this.btnPopHide = new System.Windows.Forms.Button();
 			this.paneCaption = new ZENSANIA.Windows.UI.Controls.PaneCaption();
@@ -61,7 +61,7 @@ namespace ZENSANIA.Report.Controls
 			// 
 			this.pnlCtrl.BackColor = System.Drawing.Color.White;
 			this.pnlCtrl.Controls.Add(this.pnlContent);
-			this.pnlCtrl.Controls.Add(this.btnButton);
+			this.pnlCtrl.Controls.Add(this.btnCondition);
 			this.pnlCtrl.Controls.Add(this.pnlPopTitle);
 			this.pnlCtrl.Dock = System.Windows.Forms.DockStyle.Left;
 			this.pnlCtrl.Location = new System.Drawing.Point(0, 0);
@@ -101,19 +101,19 @@ namespace ZENSANIA.Report.Controls
 			this.pnlCondition.Size = new System.Drawing.Size(260, 166);
 			this.pnlCondition.TabIndex = 0;
 			// 
-			// btnButton
+			// btnCondition
 			// 
-			this.btnButton.BackColor = System.Drawing.SystemColors.Control;
-			this.btnButton.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.btnButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-			this.btnButton.Font = new System.Drawing.Font("宋体", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-			this.btnButton.Location = new System.Drawing.Point(0, 469);
-			this.btnButton.Margin = new System.Windows.Forms.Padding(1);
-			this.btnButton.Name = "btnButton";
-			this.btnButton.Size = new System.Drawing.Size(260, 0);
-			this.btnButton.TabIndex = 2;
-			this.btnButton.Text = "查询条件";
-			this.btnButton.UseVisualStyleBackColor = false;
+			this.btnCondition.BackColor = System.Drawing.SystemColors.Control;
+			this.btnCondition.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.btnCondition.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.btnCondition.Font = new System.Drawing.Font("宋体", 20.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+			this.btnCondition.Location = new System.Drawing.Point(0, 469);
+			this.btnCondition.Margin = new System.Windows.Forms.Padding(1);
+			this.btnCondition.Name = "btnCondition";
+			this.btnCondition.Size = new System.Drawing.Size(260, 0);
+			this.btnCondition.TabIndex = 2;
+			this.btnCondition.Text = "查询条件";
+			this.btnCondition.UseVisualStyleBackColor = false;
 			// 
 			// pnlPopTitle
 			// 
@@ -152,7 +152,7 @@ namespace ZENSANIA.Report.Controls
 			this.paneCaption.InactiveGradientLowColor = System.Drawing.SystemColors.Control;
 			this.paneCaption.InactiveTextColor = System.Drawing.SystemColors.ActiveCaptionText;
 			this.paneCaption.Location = new System.Drawing.Point(0, 0);
-			this.paneCaption.Name = "uk2";
+			this.paneCaption.Name = "paneCaption";
 			this.paneCaption.Size = new System.Drawing.Size(258, 30);
 			this.paneCaption.TabIndex = 1;
 			this.paneCaption.Text = "报表预览";
@@ -219,7 +219,7 @@ namespace ZENSANIA.Report.Controls
 				this.reportID = value;
 				if(value != Guid.Empty)
 				{
-					metadata = (ReportMetadata)ReportMetadata2.MetadataLookup.GetMetadata(ReportID);
+					metadata = ReportMetadata2.MetadataLookup.GetMetadata(ReportID);
 					this.reportName = metadata.Name;
 					InitializeView();
 				}
@@ -263,7 +263,7 @@ namespace ZENSANIA.Report.Controls
 			{
 				if(writer != null)
 				{
-					((IDisposable)writer).Dispose();
+					writer.Dispose();
 				}
 			}
 			rdl.SourceRdl = textBuilder.ToString();
@@ -282,9 +282,9 @@ namespace ZENSANIA.Report.Controls
 			if(node.ParentNode != null && node.ParentNode.ParentNode != null)
 			{
 				bool isError = string.Compare(node.Name,"ERROR",true) == 0;
-				bool isEmptyRow = string.Compare(node.ParentNode.Name,"Row",true) == 0;
+				bool isInRow = string.Compare(node.ParentNode.Name,"Row",true) == 0;
 				bool isTableCell = string.Compare(node.ParentNode.ParentNode.Name,"TableCell",true) == 0;
-				if(isError && isEmptyRow && isTableCell)
+				if(isError && isInRow && isTableCell)
 				{
 					node.InnerText = string.Empty;
 				}
@@ -349,7 +349,7 @@ namespace ZENSANIA.Report.Controls
 		{
 			ParameterDialog pop = null;
 			DialogResult result = DialogResult.None;
-			string queryText = (string)metadata.QueryText;
+			string queryText = metadata.QueryText;
 			Dictionary<string, object> parameters = new Dictionary<string, object>();
 			if(metadata.Parameters.Count > 0)
 			{
@@ -358,7 +358,6 @@ namespace ZENSANIA.Report.Controls
 					#region Pop Parameter Condition
 					pop = new ParameterDialog();
 					pop.Metadata = metadata;
-					result = DialogResult.None;
 					pop.StartPosition = FormStartPosition.CenterParent;
 					result = pop.ShowDialog(ParentForm);
 					if(result != DialogResult.OK)
@@ -386,8 +385,7 @@ namespace ZENSANIA.Report.Controls
 				{
 					try
 					{
-						Matrix data;
-						data = da.QueryMatrix(queryText, parameters);
+						Matrix data = da.QueryMatrix(queryText, parameters);
 						this.Invoke((Action)delegate
 						{
 							GenerateRdlText();
@@ -437,14 +435,14 @@ namespace ZENSANIA.Report.Controls
 				pnlCtrl.Width = 260;
 				btnPopHide.Text = "<";
 				btnQuery.Visible = true;
-				btnButton.Height = 0;
+				btnCondition.Height = 0;
 			}
 			else
 			{
 				pnlCtrl.Width = 32;
 				btnPopHide.Text = ">";
 				btnQuery.Visible = false;
-				btnButton.Height = pnlCtrl.Height - btnPopHide.Height;
+				btnCondition.Height = pnlCtrl.Height - btnPopHide.Height;
 			}
 		}
 		#endregion
