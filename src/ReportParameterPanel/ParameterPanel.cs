@@ -173,27 +173,27 @@ namespace ReportParameterPanel {
 			parameterValues.Clear();
 			// Values are rebuilt from the controls made by the last BuildControls, in the
 			// dictionary's enumeration order.
-			foreach (var key in parameterControls) {
-				if (key.Value is DateTimePicker) {
-					var dt = key.Value as DateTimePicker;
-					if (key.Key.Type == MemoryPatching.MemoryPatcher.DecryptString(3224)) {
-							parameterValues.Add(key.Key, dt.Value.ToString(MemoryPatching.MemoryPatcher.DecryptString(3236)));
+			foreach (var entry in parameterControls) {
+				if (entry.Value is DateTimePicker) {
+					var dt = entry.Value as DateTimePicker;
+					if (entry.Key.Type == MemoryPatching.MemoryPatcher.DecryptString(3224)) {
+							parameterValues.Add(entry.Key, dt.Value.ToString(MemoryPatching.MemoryPatcher.DecryptString(3236)));
 					} else {
-							parameterValues.Add(key.Key, dt.Value.ToString(MemoryPatching.MemoryPatcher.DecryptString(3278)));
+							parameterValues.Add(entry.Key, dt.Value.ToString(MemoryPatching.MemoryPatcher.DecryptString(3278)));
 					}
-				} else if (key.Value is TextBox) {
-					var tb = key.Value as TextBox;
+				} else if (entry.Value is TextBox) {
+					var tb = entry.Value as TextBox;
 					// For lookup boxes the selected value is stored rather than the displayed
 					// text. With nothing selected, the parameter's default is used, even if text
 					// was typed.
-					if (key.Key.InputID == Guid.Empty) {
-						parameterValues.Add(key.Key, tb.Text);
+					if (entry.Key.InputID == Guid.Empty) {
+						parameterValues.Add(entry.Key, tb.Text);
 					} else {
 						var id = this.textBoxAutoComplete.GetSelectedValue(tb);
 						if(id !=null)
-							parameterValues.Add(key.Key, id.ToString());
+							parameterValues.Add(entry.Key, id.ToString());
 						else
-							parameterValues.Add(key.Key, key.Key.Default);
+							parameterValues.Add(entry.Key, entry.Key.Default);
 					}
 				}
 			}

@@ -150,8 +150,8 @@ namespace ReportParameters
             panelParameters.Controls.Clear();
             parameterControls.Clear();
 
-            const int W = 131, X = 20, Y = 37, T = 19;
-            var x = 4;
+            const int InputLeft = 131, InputTop = 20, RowHeight = 37, LabelTop = 19;
+            var labelLeft = 4;
 
             var i = 0;
             foreach (var p in metadata.Parameters)
@@ -160,7 +160,7 @@ namespace ReportParameters
                 // gives 3 and 4), so tabbing moves row by row.
                 var lbl = new Label
                               {
-                                  Location = new Point(x, T + i * Y),
+                                  Location = new Point(labelLeft, LabelTop + i * RowHeight),
                                   Text = p.Caption,
                                   Size = new Size(120, 23),
                                   TextAlign = ContentAlignment.MiddleRight,
@@ -170,15 +170,15 @@ namespace ReportParameters
 
                 switch (p.Type)
                 {
-                    // Each row i is Y=37 px below the previous: the label sits at T + i*Y and the
-                    // input at X + i*Y, one pixel higher, so row 2 puts the label at 93 and the
-                    // input at 92.
+                    // Each row i is RowHeight=37 px below the previous: the label sits at
+                    // LabelTop + i*RowHeight and the input at InputTop + i*RowHeight, one pixel
+                    // lower, so row 2 puts the label at 93 and the input at 94.
                     case @"Date":
                         {
                             var dtp = new DateTimePicker();
                             inputControlEnter.SetFocus(dtp, true);
                             dtp.Format = DateTimePickerFormat.Long;
-                            dtp.Location = new Point(W, X + i * Y);
+                            dtp.Location = new Point(InputLeft, InputTop + i * RowHeight);
                             dtp.Size = new Size(269, 21);
                             dtp.TabIndex = i * 2 + 2;
                             panelParameters.Controls.Add(dtp);
@@ -205,7 +205,7 @@ namespace ReportParameters
                             inputControlEnter.SetFocus(dtp, true);
                             dtp.Format = DateTimePickerFormat.Custom;
                             dtp.CustomFormat = @"dd/MM/yyyy HH:mm:ss";
-                            dtp.Location = new Point(W, X + i * Y);
+                            dtp.Location = new Point(InputLeft, InputTop + i * RowHeight);
                             dtp.Size = new Size(269, 21);
                             dtp.TabIndex = i * 2 + 2;
                             panelParameters.Controls.Add(dtp);
@@ -226,7 +226,7 @@ namespace ReportParameters
                         {
                             var txt = new TextBox();
                             inputControlEnter.SetFocus(txt, true);
-                            txt.Location = new Point(W, X + i * Y);
+                            txt.Location = new Point(InputLeft, InputTop + i * RowHeight);
                             txt.Size = new Size(269, 21);
                             txt.TabIndex = i * 2 + 2;
                             // Only parameters with a lookup id get autocomplete. The OK handler
@@ -238,7 +238,7 @@ namespace ReportParameters
                             parameterControls.Add(p, txt);
                             if (p.Default.Length > 0)
                             {
-                                txt.Text = p.Default.ToString();
+                                txt.Text = p.Default;
                             }
                             break;
                         }
@@ -249,44 +249,44 @@ namespace ReportParameters
 
             // The height allows one row more than there are parameters, plus the top offset: three
             // parameters give (3+1)*37+19 = 167, before the bottom panel is added.
-            var y = (metadata.Parameters.Count + 1) * Y + T;
-            this.Height = y + panelBottom.Height;
+            var rowsHeight = (metadata.Parameters.Count + 1) * RowHeight + LabelTop;
+            this.Height = rowsHeight + panelBottom.Height;
         }
 
-        private void btnOK_Click(object e, EventArgs o)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             // Values are rebuilt from the controls on every OK, so keys from an earlier press
             // cannot be added twice.
             parameterValues.Clear();
 
-            foreach (var f in parameterControls)
+            foreach (var entry in parameterControls)
             {
-                if (f.Value is DateTimePicker)
+                if (entry.Value is DateTimePicker)
                 {
-                    var dtp = f.Value as DateTimePicker;
-                    var type = f.Key.Type;
+                    var dtp = entry.Value as DateTimePicker;
+                    var type = entry.Key.Type;
                     // Any picker whose type is not exactly "Date" is sent with its time part, so
                     // only the "DateTime" case reaches that branch.
                     if (type?.Equals(@"Date") == true)
-                        parameterValues.Add(f.Key, dtp.Value.ToString(@"yyyy-MM-dd"));
+                        parameterValues.Add(entry.Key, dtp.Value.ToString(@"yyyy-MM-dd"));
                     else
-                        parameterValues.Add(f.Key, dtp.Value.ToString(@"yyyy-MM-dd HH:mm:ss"));
+                        parameterValues.Add(entry.Key, dtp.Value.ToString(@"yyyy-MM-dd HH:mm:ss"));
                 }
-                else if (f.Value is TextBox)
+                else if (entry.Value is TextBox)
                 {
-                    var x = f.Value as TextBox;
-                    if (f.Key.InputID != Guid.Empty)
+                    var txt = entry.Value as TextBox;
+                    if (entry.Key.InputID != Guid.Empty)
                     {
-                        var v = textBoxAutoComplete.GetSelectedValue(x);
+                        var selected = textBoxAutoComplete.GetSelectedValue(txt);
                         // When nothing has been picked from the lookup, the metadata default is
                         // sent instead of whatever was typed.
-                        if (v != null)
-                            parameterValues.Add(f.Key, v.ToString());
+                        if (selected != null)
+                            parameterValues.Add(entry.Key, selected.ToString());
                         else
-                            parameterValues.Add(f.Key, (string)f.Key.Default);
+                            parameterValues.Add(entry.Key, entry.Key.Default);
                     }
                     else
-                        parameterValues.Add(f.Key, x.Text);
+                        parameterValues.Add(entry.Key, txt.Text);
                 }
             }
 
