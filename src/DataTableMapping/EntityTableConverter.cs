@@ -20,8 +20,7 @@ namespace DataTableMapping
         /// <param name="table">实体表</param>
         private static DataTable SetTableSchema(this ITable table)
         {
-            DataTable mytable = null;
-            mytable = new DataTable();
+            DataTable dataTable = new DataTable();
             foreach (Column column in table.Columns)
             {
                 // A DbType not named below maps to object, so the column still exists but holds
@@ -91,9 +90,9 @@ namespace DataTableMapping
                 }
                 // The column name comes from the entity column as is; two entity columns with the
                 // same name make Add throw.
-                mytable.Columns.Add(new DataColumn(column.Name, type));
+                dataTable.Columns.Add(new DataColumn(column.Name, type));
             }
-            return mytable;
+            return dataTable;
         }
 
         /// <summary>
@@ -165,9 +164,9 @@ namespace DataTableMapping
         {
             // The schema comes from the entity's owning table, and the result holds just this one
             // entity's row.
-            var dataSet = entity.Table.SetTableSchema();
-            dataSet.Rows.Add(dataSet.NewDataRow(entity));
-            return dataSet;
+            var dataTable = entity.Table.SetTableSchema();
+            dataTable.Rows.Add(dataTable.NewDataRow(entity));
+            return dataTable;
         }
 
         private static DataTable SetTableSchema(this BaseDataEntity entity)
@@ -176,7 +175,7 @@ namespace DataTableMapping
             var columns = entity.GetColumns();
             foreach (var column in columns)
             {
-                var type = default(System.Type);
+                Type type;
                 // When a column is backed by a property, the property's CLR type wins over the
                 // DbType mapping. A DataTable takes no Nullable<> column, so an int? property gives
                 // an int column, and its nulls go in as DBNull.
@@ -272,8 +271,7 @@ namespace DataTableMapping
                     dataRow[index] = entity[column];
                 else
                 {
-                    var dataType = column.DataType;
-                    switch (dataType)
+                    switch (column.DataType)
                     {
                         case DbType.Decimal:
                         case DbType.Double:
