@@ -110,7 +110,7 @@ namespace ReportControls.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "report-metadatas");
             Directory.CreateDirectory(folder);
-            ReportMetadata2.MetadataLookup.Folder = folder;
+            ReportMetadata.MetadataLookup.Folder = folder;
             Guid id = Guid.NewGuid();
             using (var writer = File.CreateText(Path.Combine(folder, id + ".xml")))
                 new XmlSerializer(typeof(ReportMetadata)).Serialize(writer, metadata);

@@ -23,7 +23,7 @@ namespace ReportHost
                 return 2;
             }
             ContainerBuilder.GetDefaultContainer().SetComponentInstance<IDataAccessor>(new SqliteDataAccessor(args[2]));
-            ReportMetadata2.MetadataLookup.Folder = args[0];
+            ReportMetadata.MetadataLookup.Folder = args[0];
 
             var report = new DynamicReport();
             report.ReportID = new Guid(args[1]);

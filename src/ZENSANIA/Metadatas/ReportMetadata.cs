@@ -6,7 +6,7 @@ namespace ZENSANIA.Metadatas
     /// <summary>
     /// 报表元数据：布局、查询语句与参数
     /// </summary>
-    public class ReportMetadata
+    public partial class ReportMetadata
     {
         public string Name { get; set; }
 

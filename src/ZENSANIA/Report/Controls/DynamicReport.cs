@@ -219,7 +219,7 @@ namespace ZENSANIA.Report.Controls
 				this.reportID = value;
 				if(value != Guid.Empty)
 				{
-					metadata = ReportMetadata2.MetadataLookup.GetMetadata(ReportID);
+					metadata = ReportMetadata.MetadataLookup.GetMetadata(ReportID);
 					this.reportName = metadata.Name;
 					InitializeView();
 				}

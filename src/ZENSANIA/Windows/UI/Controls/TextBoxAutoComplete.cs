@@ -39,7 +39,7 @@ namespace ZENSANIA.Windows.UI.Controls
 
         public void SetMetadataID(TextBox textBox, Guid metadataID)
         {
-            ReportMetadata metadata = ReportMetadata2.MetadataLookup.GetMetadata(metadataID);
+            ReportMetadata metadata = ReportMetadata.MetadataLookup.GetMetadata(metadataID);
             Matrix matrix = ContainerBuilder.GetDefaultContainer().GetComponentInstance<IDataAccessor>().QueryMatrix(metadata.QueryText);
             int textColumn = matrix.Columns.Length > 1 ? 1 : 0;
             choices[textBox] = matrix.Rows

@@ -4,7 +4,7 @@ using ZENSANIA.Serialization;
 
 namespace ZENSANIA.Metadatas
 {
-    public static class ReportMetadata2
+    public partial class ReportMetadata
     {
         /// <summary>
         /// 按标识从元数据目录中的 &lt;id&gt;.xml 读取报表元数据
